@@ -1,0 +1,7 @@
+namespace Tflash
+{
+    public class PnPEntityInfo
+    {
+        public string Name { get; set; }
+    }
+}
