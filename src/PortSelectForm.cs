@@ -50,7 +50,7 @@ namespace Tflash
 
         private void lbports_MouseDoubleClick(object sender, MouseEventArgs e)
         {
-            if (this.lbports.IndexFromPoint(e.Location) != -1)
+            if (this.lbports.IndexFromPoint(e.Location) != ListBox.NoMatches)
             {
                 if (this.lbports.SelectedIndex == -1 || this.lbports.Items.Count == 0)
                 {
